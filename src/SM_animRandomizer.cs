@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class SM_animRandomizer : MonoBehaviour
+{
+	public AnimationClip[] animList;
+
+	public AnimationClip actualAnim;
+
+	public float minSpeed;
+
+	public float maxSpeed;
+
+	public SM_animRandomizer ()
+	{
+		// Each object plays between 0.7x and 1.5x normal speed, so copies fall out of step.
+		this.minSpeed = 0.7f;
+		this.maxSpeed = 1.5f;
+	}
+
+	public virtual void Start ()
+	{
+		float rndNr;
+		// The integer overload excludes the upper bound, so the index stays inside animList. An
+		// empty list fails on indexing.
+		rndNr = Mathf.Round ((float) UnityEngine.Random.Range (0, this.animList.Length));
+		this.actualAnim = this.animList[(int) rndNr];
+		((Animation) this.GetComponent (typeof (Animation))).Play (this.actualAnim.name);
+		((AnimationState) ((Animation) this.GetComponent (typeof (Animation)))[this.actualAnim.name]).speed = UnityEngine.Random.Range (this.minSpeed, this.maxSpeed);
+	}
+}
