@@ -15,7 +15,8 @@ public class body1 : MonoBehaviour {
 	// Use this for initialization
 	public void Start ()
 	{
-		
+		IAHealth = 20;
+		dead = false;
 	}
 	
 	// Update is called once per frame

@@ -157,8 +157,6 @@ public class JobTests
 	[Fact]
 	public void BossBodyAndHeadShareOneHealthWithTheirOwnCooldowns ()
 	{
-		body1.IAHealth = 20;
-		body1.dead = false;
 		Application.LoadLevel (1);
 		Wait (0.1f);
 		var boss = GameObject.Find ("Boss");
@@ -174,6 +172,14 @@ public class JobTests
 		Assert.True (body1.dead);
 		Assert.True (boss.animation.IsPlaying ("die"));
 		StopsThenGoesTwoSecondsLater (boss);
+
+		// The next game's boss starts with full health and chases.
+		Application.LoadLevel (1);
+		Wait (2.1f);
+		boss = GameObject.Find ("Boss");
+		Assert.True (boss.animation.IsPlaying ("walk1"));
+		GameObject.Find ("BossBody").SendMessage ("Hit", 5);
+		Assert.Equal (15, body1.IAHealth);
 	}
 
 	[Fact]
