@@ -30,7 +30,6 @@ public class follow : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-		bool test = true;
 		if( TBHA > 0 )
 			TBHA -= Time.deltaTime;
 		else if( TBHA < 0 )
@@ -38,7 +37,7 @@ public class follow : MonoBehaviour {
 			
 		// A dead zombie stops moving and is removed after two seconds; the return skips chasing
 		// and attacking.
-		if(dead == test)
+		if(dead)
 		{
 			agent.Stop (true);
 			Destroy (destroyme, 2);

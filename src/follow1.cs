@@ -14,11 +14,10 @@ public class follow1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	public void Update () {
-		bool test = true;
 		
 	// Reads the shared static flag, so one kill stops and destroys every follow1 zombie in the
 	// scene.
-	if(body1.dead == test)
+	if(body1.dead)
 		{
 			agent.Stop (true);
 			Destroy (gameObject,2);
