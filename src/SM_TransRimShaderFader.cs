@@ -25,6 +25,6 @@ public class SM_TransRimShaderFader : MonoBehaviour
 		// s by default. After that it goes negative.
 		this.timeGoes = this.timeGoes + Time.deltaTime * this.speed * this.startStr;
 		this.currStr = this.startStr - this.timeGoes;
-		((Renderer) this.GetComponent (typeof (Renderer))).material.SetFloat ("_AllPower", this.currStr);
+		this.GetComponent<Renderer> ().material.SetFloat ("_AllPower", this.currStr);
 	}
 }

@@ -34,6 +34,6 @@ public class SM_UVScroller : MonoBehaviour
 		// tile every 2 seconds.
 		this.timeWentY = this.timeWentY + Time.deltaTime * this.speedY;
 		this.timeWentX = this.timeWentX + Time.deltaTime * this.speedX;
-		((Renderer) this.GetComponent (typeof (Renderer))).materials[this.targetMaterialSlot].SetTextureOffset ("_MainTex", new Vector2 (this.timeWentX, this.timeWentY));
+		this.GetComponent<Renderer> ().materials[this.targetMaterialSlot].SetTextureOffset ("_MainTex", new Vector2 (this.timeWentX, this.timeWentY));
 	}
 }

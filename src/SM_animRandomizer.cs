@@ -22,12 +22,10 @@ public class SM_animRandomizer : MonoBehaviour
 
 	public virtual void Start ()
 	{
-		float rndNr;
 		// The integer overload excludes the upper bound, so the index stays inside animList. An
 		// empty list fails on indexing.
-		rndNr = Mathf.Round ((float) UnityEngine.Random.Range (0, this.animList.Length));
-		this.actualAnim = this.animList[(int) rndNr];
-		((Animation) this.GetComponent (typeof (Animation))).Play (this.actualAnim.name);
-		((AnimationState) ((Animation) this.GetComponent (typeof (Animation)))[this.actualAnim.name]).speed = UnityEngine.Random.Range (this.minSpeed, this.maxSpeed);
+		this.actualAnim = this.animList[UnityEngine.Random.Range (0, this.animList.Length)];
+		this.GetComponent<Animation> ().Play (this.actualAnim.name);
+		this.GetComponent<Animation> ()[this.actualAnim.name].speed = UnityEngine.Random.Range (this.minSpeed, this.maxSpeed);
 	}
 }

@@ -20,6 +20,6 @@ public class SM_animSpeedRandomizer : MonoBehaviour
 	/// </summary>
 	public virtual void Start ()
 	{
-		((AnimationState) ((Animation) this.GetComponent (typeof (Animation))) [((Animation) this.GetComponent (typeof (Animation))).clip.name]).speed = UnityEngine.Random.Range (this.minSpeed, this.maxSpeed);
+		this.GetComponent<Animation> () [this.GetComponent<Animation> ().clip.name].speed = UnityEngine.Random.Range (this.minSpeed, this.maxSpeed);
 	}
 }

@@ -15,12 +15,12 @@ public class SurvivalHud : MonoBehaviour
 
     public virtual void Start()
     {
-        minutes = Mathf.Floor((float)(MSPFps_JS.timesurvived / 60));
-        seconds = Mathf.RoundToInt((float)(MSPFps_JS.timesurvived % 60));
-        killed.text = RuntimeServices.op_Addition(String.Empty, (object)follow.zombiekilled);
+        minutes = Mathf.Floor(MSPFps_JS.timesurvived / 60);
+        seconds = Mathf.RoundToInt(MSPFps_JS.timesurvived % 60);
+        killed.text = RuntimeServices.op_Addition(String.Empty, follow.zombiekilled);
         // For 125 survived, minutes is 2 and seconds 5, shown as "2:5" because seconds get no zero
         // padding.
-        timesurvived.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(String.Empty, (object)minutes), ":"), (object)seconds);
+        timesurvived.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(String.Empty, minutes), ":"), seconds);
     }
 
     public virtual void Update()

@@ -140,11 +140,6 @@ namespace UnityEngine
 			return components.OfType<T> ().FirstOrDefault ();
 		}
 
-		public Component GetComponent (Type type)
-		{
-			return components.FirstOrDefault (type.IsInstanceOfType);
-		}
-
 		public void SetActive (bool value)
 		{
 			activeSelf = value;
@@ -193,11 +188,6 @@ namespace UnityEngine
 		public T GetComponent<T> () where T : Component
 		{
 			return gameObject.GetComponent<T> ();
-		}
-
-		public Component GetComponent (Type type)
-		{
-			return gameObject.GetComponent (type);
 		}
 
 		public void SendMessage (string methodName, object value, SendMessageOptions options)
@@ -396,8 +386,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Floor (float f) { return (float) Math.Floor (f); }
-
-		public static float Round (float f) { return (float) Math.Round (f); }
 
 		public static int RoundToInt (float f) { return (int) Math.Round (f); }
 	}
