@@ -66,10 +66,8 @@ public class popHandB : MonoBehaviour
 	{
 		// Cleared first so Update does not start a new cycle every frame.
 		call = false;
-		int i;
 		// The integer overload excludes the upper bound, giving 0 or 1 with even odds.
-		i = UnityEngine.Random.Range (0, 2);
-		if (i == 0) {
+		if (UnityEngine.Random.Range (0, 2) == 0) {
 			spawnthis = health;
 			StartCoroutine (spawn2 ());
 		}
