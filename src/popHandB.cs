@@ -69,15 +69,15 @@ public class popHandB : MonoBehaviour
 		// The integer overload excludes the upper bound, giving 0 or 1 with even odds.
 		if (UnityEngine.Random.Range (0, 2) == 0) {
 			spawnthis = health;
-			StartCoroutine (spawn2 ());
+			StartCoroutine (spawnAtRandomPoint ());
 		}
 		else {
 			spawnthis = bullet;
-			StartCoroutine (spawn2 ());
+			StartCoroutine (spawnAtRandomPoint ());
 		}
 	}
 
-	public virtual IEnumerator spawn2 ()
+	public virtual IEnumerator spawnAtRandomPoint ()
 	{
 		int Roll;
 		Roll = UnityEngine.Random.Range (0, 15);
