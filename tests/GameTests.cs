@@ -8,7 +8,7 @@ using Xunit;
 // Each test loads a level as the example builds it and runs it with the stand-in's frames. The
 // scripts and the stand-in keep static state, so the tests stay in this one class, which xunit runs
 // one test at a time.
-public class JobTests
+public class GameTests
 {
 	class Player : MonoBehaviour
 	{
@@ -20,7 +20,7 @@ public class JobTests
 		}
 	}
 
-	public JobTests ()
+	public GameTests ()
 	{
 		Application.loader = Program.Build;
 	}
